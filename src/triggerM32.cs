@@ -1,0 +1,76 @@
+using UnityEngine;
+using System.Collections;
+
+public class triggerM32 : MonoBehaviour 
+{
+	public static bool trig_clicked = false;
+	
+	public AudioClip Launch ;
+	public AudioClip Explode ;
+	public AudioClip Locked ;
+	Animation anim;
+	AudioSource  aud ;
+	GameObject hg_go;
+	Animation bta ;
+	
+	void OnEnable()
+	{
+		hg_go = GameObject.Find("Telo");
+		bta = hg_go.GetComponent<Animation>(); 
+		
+		
+		GameObject trigs = GameObject.Find ("trigger");
+		anim = trigs.GetComponent<Animation>();
+		
+		GameObject tt = GameObject.Find ("trigger");
+		aud = tt.GetComponent<AudioSource>();
+	}       
+	
+	void Start () 
+	{	trig_clicked = false;
+		Control.kocnicaOn = true;}
+	
+	void  trigger_back ()
+	{ 	anim["trigger_back"].normalizedTime = 0;
+		anim["trigger_back"].speed = 2;
+		anim.CrossFade("trigger_back");}
+	
+	/// <summary>
+	/// Plays the same clip backwards from its end, so release reverses the pull at the same speed.
+	/// </summary>
+	void  trigger_fwd ()
+	{	anim["trigger_back"].normalizedTime = 1;
+		anim["trigger_back"].speed = -2;
+		anim.CrossFade("trigger_back");}
+	
+	
+	void  OnMouseDown()
+	{	trigger_back();
+		Debug.Log("Pucaj !!!");
+		// Fires only when rotateAngle.opened and Control.kocnicaOn are both false; otherwise only
+		// the locked click plays.
+		if (rotateAngle.opened == false && Control.kocnicaOn == false)
+		{	(transform.parent.transform.Find( "eff_pucaj") as Transform).GetComponent<ParticleSystem>().Play();
+			aud.PlayOneShot(Launch);						
+			vulcan_cyl.pozicija ++;
+			// The count never drops below zero, but firing still happens at zero.
+			if (M32_bullets.Bullets >= 1)
+				{ M32_bullets.Bullets --;}
+			StartCoroutine("Wait");			
+			bta["shake"].normalizedTime = 0f; 
+			bta["shake"].speed = 0.7f; 
+			bta.Play("shake");}
+		
+		else 
+			{	aud.PlayOneShot(Locked) ; }
+	}
+			
+			IEnumerator Wait() 
+			{	yield return new WaitForSeconds(1.1f);
+				aud.PlayOneShot( Explode ); }
+			
+	void OnMouseUp () 
+	{	
+		trigger_fwd ();
+	}
+}
