@@ -210,9 +210,7 @@ public class _gameControl : MonoBehaviour
                         {
                             GameObject.Find("Canvas").SendMessage("CallIN");//vraca dugme nalevo
                             Mirror.Ogled = false;
-                            // This writes key "Ogl", while Start writes "Ogled", so the two keys
-                            // are kept separately.
-                            PlayerPrefs.SetInt("Ogl", Mirror.Ogled ? 1 : 0);
+                            PlayerPrefs.SetInt("Ogled", Mirror.Ogled ? 1 : 0);
                             PlayerPrefs.Save();
                             guicontrol.infoOn = false;
                         }

@@ -32,8 +32,7 @@ public class _startMenu : MonoBehaviour
         }
         else if (Camera.main.aspect < 1.5)
         {
-            // Narrow screens use 5 here, while _gameControl uses 7 for the weapon screen.
-            GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 5;
+            GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 7;
         }
     }
     IEnumerator FirstSound()

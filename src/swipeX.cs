@@ -82,6 +82,7 @@ public class swipeX: MonoBehaviour
 			if (test1 != pozicija)
 		{	test1 = pozicija;
 		}
+		swipex();
 		if (circle > 360) 
 		{circle = 0;}
 			
@@ -116,11 +117,13 @@ public class swipeX: MonoBehaviour
 						angleOfSwipe = Mathf.Acos(angleOfSwipe) * Mathf.Rad2Deg;
 						if(angleOfSwipe < mAngleRange)
 						{	Debug.Log ("desno");
+							pozicija++;
 							Debug.Log (pozicija);
 							zvuk.PlayOneShot(swipe);
 							}
 						else if((180.0f - angleOfSwipe) < mAngleRange)
 						{	Debug.Log ("levo");
+							pozicija--;
 							Debug.Log (pozicija);
 							zvuk.PlayOneShot(swipe);
 							}
@@ -128,6 +131,7 @@ public class swipeX: MonoBehaviour
 					else
 					{	Debug.Log("pressed");
 						zvuk.PlayOneShot(choose);
+						StartCoroutine(WaitSnd());
 						}
 				}
 			}

@@ -73,4 +73,9 @@ public class triggerM32 : MonoBehaviour
 	{	
 		trigger_fwd ();
 	}
+	
+	void moreOnMouseUp () 
+	{	
+		OnMouseUp ();
+	}
 }
