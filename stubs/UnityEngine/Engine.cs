@@ -16,7 +16,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
         static GameObject mouseTarget;
 
-        /// <summary>A fresh start of the player: an empty scene and the engine's values as at launch.</summary>
+        /// <summary>A fresh start of the player: an empty scene and the engine's values as at launch; the saved prefs stay.</summary>
         public static void Reset()
         {
             objects.Clear();
@@ -28,7 +28,6 @@ namespace UnityEngine
             Time.fixedDeltaTime = 0.02f;
             Input.mouseHeld = Input.wasHeld = false;
             Input.keys.Clear();
-            PlayerPrefs.DeleteAll();
             Resources.prefabs.Clear();
         }
 
