@@ -137,7 +137,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
     }
 
     public class Behaviour : Component
