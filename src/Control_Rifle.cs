@@ -3,7 +3,8 @@ using System.Collections;
 
 /// <summary>
 /// Body ("Telo") of the rifles. The bolt-action sniper is cycled by its gizmo, which takes each
-/// round itself; the machine gun takes a round a shot and fires on in auto (rafalBo).
+/// round itself, or by the rack button, which takes it here; the machine gun takes a round a shot
+/// and fires on in auto (rafalBo).
 /// </summary>
 public class Control_Rifle : MonoBehaviour
 {
@@ -88,6 +89,10 @@ public class Control_Rifle : MonoBehaviour
     void recoilBut()
     {
         repetirDown();
+        if (sniper && uCevi && !_gameControl.ammo)
+        {
+            brojmetkova--;
+        }
     }
 
     void repetirDown()

@@ -59,12 +59,20 @@ public class JobTests
     }
 
     [Fact]
-    public void Sniper_bolt_cycles_a_round_per_pull_and_push()
+    public void Sniper_bolt_and_rack_button_each_take_a_round()
     {
         Play.Run(Play.Weapon(6, "ui Canvas KocnMod", Play.Fire, "swipe bolt -200 0", "swipe bolt 200 0", Play.Fire, Play.Release));
         Assert.Equal(1, _gplay.ukupnometkova);
         Assert.True(Control_Rifle.shooted);
         Assert.Contains("ammo 4/5", Game.Show());
+
+        string[] rackAndShot = { "ui Canvas repetir", Play.Fire, Play.Release };
+        Play.Run(Play.Weapon(6, "ui Canvas KocnMod"));
+        for (int i = 0; i < 3; i++) Play.More(rackAndShot);
+        Assert.Contains("ammo 2/5", Game.Show());
+        for (int i = 0; i < 3; i++) Play.More(rackAndShot);
+        Assert.Equal(5, _gplay.ukupnometkova);
+        Assert.Contains("ammo 0/5", Game.Show());
     }
 
     [Fact]
