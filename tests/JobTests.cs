@@ -181,7 +181,7 @@ public class JobTests
     public void Saved_total_and_purchase_are_where_the_next_start_begins()
     {
         Play.Run(Play.Pistol(Play.Fire, Play.Release, "ui Canvas Home", "ui TheGame Kupljena"));
-        string log = Play.Again(Play.Weapon(4));
+        string log = Play.More(new[] { "restart" }.Concat(Play.Weapon(4)).ToArray());
         Assert.Equal(1, _gplay.ukupnometkova);
         Assert.True(detectSwipe.kupljenaApp);
         Assert.DoesNotContain("reklama_Home", log);
@@ -216,24 +216,11 @@ public class JobTests
     [Fact]
     public void Legacy_wheels_step_on_swipes_and_swipeXY_loads_its_slot()
     {
-        Play.Run("wait 0.5");
-        GameObject legacy = new GameObject("legacy");
-        legacy.transform.localPosition = new Vector3(5, 3, 0);
-        legacy.AddComponent<AudioSource>();
-        legacy.AddComponent<BoxCollider>();
-        legacy.AddComponent<swipeMenu>();
-        GameObject xy = new GameObject("xy");
-        xy.transform.localPosition = new Vector3(-5, 3, 0);
-        xy.AddComponent<AudioSource>();
-        xy.AddComponent<BoxCollider>().size = new Vector3(6, 6, 1);
-        xy.AddComponent<swipeXY>();
-        Engine.Awake(legacy);
-        Engine.Awake(xy);
-        Play.More("wait 0.1", "swipe legacy 200 0", "swipe xy 200 0", "wait 0.5");
+        Play.Run("wait 0.5", "swipe swipeMenu 200 0", "swipe swipeXY 200 0", "wait 0.5");
         Assert.Equal(1, swipeMenu.pozicija);
         Assert.Equal(2, swipeXY.pozicija);
-        Assert.Equal(Quaternion.AngleAxis(32.73f, Vector3.back).z, legacy.transform.localRotation.z, 3);
-        Play.More("tap xy");
+        Assert.Equal(Quaternion.AngleAxis(32.73f, Vector3.back).z, GameObject.Find("swipeMenu").transform.localRotation.z, 3);
+        Play.More("tap swipeXY");
         Assert.Equal("TheGame", GameObject.Find("2(Clone)").transform.parent.name);
     }
 }

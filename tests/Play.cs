@@ -17,9 +17,6 @@ static class Play
         return Capture(() => Game.Start(screen), commands);
     }
 
-    /// <summary>The app started again: what it saved is kept.</summary>
-    public static string Again(params string[] commands) { return Capture(() => Game.Start("1280x720"), commands); }
-
     /// <summary>More commands in the same run.</summary>
     public static string More(params string[] commands) { return Capture(() => { }, commands); }
 

@@ -109,10 +109,10 @@ public class RuleTests
         Assert.Null(GameObject.Find("MeniRotate(Clone)"));
 
         Play.More("key Escape");
-        Assert.True(GameObject.Find("TheGame").GetComponent<_gameControl>().panelExit.activeSelf);
+        Assert.Contains("panel exit", Game.Show());
         Assert.Null(GameObject.Find("Menu(Clone)"));
         Play.More("wait 0.1", "key Escape", "wait 0.1");
-        Assert.False(GameObject.Find("TheGame").GetComponent<_gameControl>().panelExit.activeSelf);
+        Assert.Contains("panel none", Game.Show());
         Assert.NotNull(GameObject.Find("Menu(Clone)"));
         Assert.Contains("Application.Quit", Play.More("ui TheGame ExitGame"));
     }
@@ -129,11 +129,14 @@ public class RuleTests
         Assert.StartsWith("screen 1 | slot 5 | ammo 0/0 | canvas left", Game.Show());
         Assert.NotNull(GameObject.Find("MeniRotate(Clone)"));
 
-        GameObject panel = GameObject.Find("TheGame").GetComponent<_gameControl>().moreGamesPanel;
-        panel.SetActive(true);
-        Play.More("key Escape", "wait 0.2");
-        Assert.False(panel.activeSelf);
+        Play.More("ui moreGamesPanel SetActive true", "ui Canvas mGamesBoolTRUE", "wait 0.2", "key Escape", "wait 0.2");
         Assert.StartsWith("screen 1", Game.Show());
+        Assert.Contains("panel none", Game.Show());
+
+        Play.Run("wait 0.5", "ui moreGamesPanel SetActive true", "ui Canvas mGamesBoolTRUE", "wait 0.2", "tap HandGunsButtOn", "wait 0.5", "key Escape", "wait 0.2");
+        Assert.StartsWith("screen 0", Game.Show());
+        Assert.Contains("panel none", Game.Show());
+        Assert.NotNull(GameObject.Find("Menu(Clone)"));
 
         Play.Run("wait 0.5", "ui Canvas info", "key Escape", "wait 0.3");
         Assert.False(guicontrol.infoOn);

@@ -10,6 +10,7 @@ using UnityEngine;
 public static class Game
 {
     static Dictionary<FieldInfo, object> initial;
+    static string screen;
 
     public static void Main(string[] args)
     {
@@ -22,6 +23,7 @@ public static class Game
     /// <summary>A fresh start on a screen of WIDTHxHEIGHT: the game's statics back at their initial values.</summary>
     public static void Start(string screen)
     {
+        Game.screen = screen;
         if (initial == null)
             initial = typeof(guicontrol).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
                 .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -54,6 +56,9 @@ public static class Game
         string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0) return;
         GameObject target = w.Length > 1 ? GameObject.Find(w[1]) ?? GameObject.Find(w[1] + "(Clone)") : null;
+        // A button that shows a panel holds it, so SetActive reaches it though it is inactive.
+        if (target == null && w.Length > 3 && w[2] == "SetActive")
+            target = Resources.FindObjectsOfTypeAll<GameObject>().FirstOrDefault(o => o.name == w[1]);
         if ((w[0] == "tap" || w[0] == "swipe" || w[0] == "ui") && target == null)
         {
             Console.WriteLine("> no object named " + (w.Length > 1 ? w[1] : "") + " in the scene");
@@ -83,7 +88,8 @@ public static class Game
             case "ui":
                 try
                 {
-                    if (w.Length > 3) target.SendMessage(w[2], w[3]);
+                    if (w[2] == "SetActive") target.SetActive(w[3] == "true");
+                    else if (w.Length > 3) target.SendMessage(w[2], w[3]);
                     else target.SendMessage(w[2]);
                 }
                 catch (Exception e) { Debug.Log(e.GetType().Name + ": " + e.Message); }
@@ -91,6 +97,9 @@ public static class Game
                 break;
             case "wait":
                 Frames((int)Math.Round(Number(w[1]) / Engine.frameTime));
+                break;
+            case "restart":
+                Start(screen);
                 break;
             case "show":
                 Console.WriteLine("> " + Show());
@@ -103,15 +112,19 @@ public static class Game
 
     static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-    /// <summary>What a player sees: screen, wheel slot, ammo, the Canvas's animation, camera, speed, mirror, safety and jam.</summary>
+    /// <summary>What a player sees: screen, wheel slot, ammo, the Canvas's animation, camera, speed, mirror, safety, jam,
+    /// the handgun list's item, the panel that is up and the M32's grenades.</summary>
     public static string Show()
     {
         GameObject telo = GameObject.Find("Telo");
         bool rifle = telo != null && telo.GetComponent<Control_Rifle>() != null;
         string safety = telo == null ? "-" : (rifle ? Control_Rifle.kocnicaOn : Control.kocnicaOn) ? "on" : "off";
-        return string.Format(CultureInfo.InvariantCulture, "screen {0} | slot {1} | ammo {2} | canvas {3} | camera {4} | time {5} | mirror {6} | safety {7} | jam {8}",
+        _gameControl game = GameObject.Find("TheGame").GetComponent<_gameControl>();
+        string panel = game.panelExit.activeSelf ? "exit" : game.moreGamesPanel.activeSelf ? "more games" : "none";
+        return string.Format(CultureInfo.InvariantCulture, "screen {0} | slot {1} | ammo {2} | canvas {3} | camera {4} | time {5} | mirror {6} | safety {7} | jam {8}"
+            + " | handgun {9} | panel {10} | grenades {11}",
             _gameControl.menuInt, swipeX.pozicija, GameObject.Find("Ammo").GetComponent<UnityEngine.UI.Text>().text,
             GameObject.Find("Canvas").GetComponent<Animator>().state, Camera.main.orthographicSize, Time.timeScale,
-            Camera.main.projectionMatrix.m00 < 0 ? "on" : "off", safety, Control.stuck ? "yes" : "no");
+            Camera.main.projectionMatrix.m00 < 0 ? "on" : "off", safety, Control.stuck ? "yes" : "no", _gameControl.gunNum, panel, M32_bullets.Bullets);
     }
 }

@@ -79,6 +79,17 @@ static class Scene
             t.TextObj.AddComponent<TextMesh>();
         }
 
+        // The legacy wheels, clear of the menu, the wheel, the handgun list and the weapons: swipeXY's
+        // strip is wide enough that a swipe of 200 pixels ends on it at every aspect band.
+        GameObject legacy = Obj("swipeMenu", null, 6.5f);
+        legacy.AddComponent<AudioSource>();
+        Box(legacy, 2, 2);
+        legacy.AddComponent<swipeMenu>().on = Clip("on");
+        GameObject xy = Obj("swipeXY", null, 0, 4.2f);
+        xy.AddComponent<AudioSource>();
+        Box(xy, 8, 1.2f);
+        xy.AddComponent<swipeXY>();
+
         Resources.Register("Menu", Menu);
         Resources.Register("MeniRotate", MeniRotate);
         Resources.Register("caura", Shell);

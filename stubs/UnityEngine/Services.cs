@@ -4,6 +4,7 @@
 // Social leaderboard (nobody is signed in) and vibration. Each prints what it was asked.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -38,6 +39,9 @@ namespace UnityEngine
         public static void Register(string path, Func<GameObject> build) { prefabs[path] = new GameObject(path, build); }
 
         public static Object Load(string path) { GameObject p; return prefabs.TryGetValue(path, out p) ? p : null; }
+
+        /// <summary>Every object of the scene, inactive ones included (the host's buttons reach inactive panels by it).</summary>
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Engine.objects.OfType<T>().ToArray(); }
     }
 
     public static class Handheld
