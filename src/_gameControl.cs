@@ -422,9 +422,9 @@ public class _gameControl : MonoBehaviour
                     Destroy(GameObject.Find(string.Empty + gunNum + "R(Clone)"));//menu revolucionari
                     Destroy(GameObject.Find("RevolverMenu(Clone)"));
                     Destroy(GameObject.Find("HandgunMenu(Clone)"));
-                    // Destroy only takes effect at the end of the frame, so the Find below still
-                    // sees the old menu and no new one is made in this pass.
-                    Destroy(GameObject.Find("Menu(Clone)"));
+                    // The old menu is removed at once, so the Find below sees none and a new one is
+                    // made in this pass.
+                    DestroyImmediate(GameObject.Find("Menu(Clone)"));
                     if (GameObject.Find("Menu(Clone)") == null)
                     {
                         GameObject startmeniu = Instantiate(Resources.Load("Menu")) as GameObject;

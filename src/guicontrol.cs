@@ -254,6 +254,7 @@ public class guicontrol : MonoBehaviour {
 
 					// The background fades in after a 1 s delay, once the panel animation has
 					// started.
+					StopCoroutine ("fadein");
 					StartCoroutine ("fadeout");
 				
 
@@ -553,8 +554,8 @@ public class guicontrol : MonoBehaviour {
 					GameObject.Find ("SndOnOff2").SetActive (false);
 				}	
 
-			// ShowBanner is only called for non-paying players, but HideBanner below is called for
-			// everyone right after it.
+			// ShowBanner is only called for non-paying players, and HideBanner below only for
+			// paying ones.
 			if (!detectSwipe.kupljenaApp) 
 			{
 				if (!_buysetup.isbought) 
@@ -571,7 +572,7 @@ public class guicontrol : MonoBehaviour {
 				}	
 			}	
 		
-			if (!Application.isEditor) 
+			if (!Application.isEditor && (detectSwipe.kupljenaApp || _buysetup.isbought)) 
 			{				
 				using (AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer"))
 				using (AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject> ("currentActivity"))
@@ -647,7 +648,10 @@ public class guicontrol : MonoBehaviour {
 				anim.Play ("panelAnim43");
 				GameObject.Find ("Main Camera").GetComponent<Camera> ().orthographicSize = 7;
 			}
-		
+		// The revolver's panel animation, as on its screen.
+		if (_gameControl.revoBool) {
+			anim.Play ("panelAnim2");
+		}
 		
 		OnMenuSwitch.Play ();
 	}

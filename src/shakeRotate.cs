@@ -32,7 +32,7 @@ public class shakeRotate : MonoBehaviour {
 			}
 		} else 
 		{
-			Quaternion rot = Quaternion.AngleAxis(rotate, Vector3.forward);
+			Quaternion rot = Quaternion.AngleAxis(rotate, _gameControl.mirror ? Vector3.back : Vector3.forward);
 			// Slow motion uses a fixed 0.05 blend, so the turn takes about ten times as many
 			// frames as at 0.5.
 			transform.rotation = Quaternion.Slerp (transform.rotation, rot, 0.05f);

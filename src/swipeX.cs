@@ -280,7 +280,7 @@ public class swipeXY : MonoBehaviour
 					Enter();}
 				}
 			}
-			
+		}
 			if (test1 != pozicija)
 		{	test1 = pozicija;
 			test();
@@ -291,7 +291,6 @@ public class swipeXY : MonoBehaviour
 		circle = 32.73f*pozicija;
 		Quaternion testQ = Quaternion.AngleAxis(circle, Vector3.back );
 		this.transform.localRotation = Quaternion.Slerp(transform.localRotation,testQ , rotateFloat);
-		}
 	}
 
 	void test ()

@@ -47,13 +47,12 @@ public class triggerM32 : MonoBehaviour
 	void  OnMouseDown()
 	{	trigger_back();
 		Debug.Log("Pucaj !!!");
-		// Fires only when rotateAngle.opened and Control.kocnicaOn are both false; otherwise only
-		// the locked click plays.
-		if (rotateAngle.opened == false && Control.kocnicaOn == false)
+		// Fires only when rotateAngle.opened and Control.kocnicaOn are both false and a grenade is
+		// left; otherwise only the locked click plays.
+		if (rotateAngle.opened == false && Control.kocnicaOn == false && M32_bullets.Bullets >= 1)
 		{	(transform.parent.transform.Find( "eff_pucaj") as Transform).GetComponent<ParticleSystem>().Play();
 			aud.PlayOneShot(Launch);						
 			vulcan_cyl.pozicija ++;
-			// The count never drops below zero, but firing still happens at zero.
 			if (M32_bullets.Bullets >= 1)
 				{ M32_bullets.Bullets --;}
 			StartCoroutine("Wait");			

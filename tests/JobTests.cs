@@ -106,6 +106,9 @@ public class JobTests
         Play.More("ui Canvas revPucajStop", "wait 1.2");
         Assert.Equal("Explode", trigger.lastOneShot.name);
         Assert.Equal(-2, GameObject.Find("trigger").GetComponent<Animation>()["trigger_back"].speed);
+        for (int i = 0; i < 6; i++) Play.More("ui Canvas revPucaj", "ui Canvas revPucajStop");
+        Assert.Equal("Locked", trigger.lastOneShot.name);
+        Assert.Equal(6, vulcan_cyl.pozicija);
     }
 
     [Fact]
@@ -150,7 +153,8 @@ public class JobTests
         Assert.Equal(1, PlayerPrefs.GetInt("ukupnometkova"));
         Assert.Contains("Social.ReportScore 1 to YOUR_LEADERBOARD_ID", log);
 
-        Play.Run(Play.Weapon(7, "ui Canvas back", "wait 0.5"));
+        Play.Run(Play.Weapon(7));
+        Assert.DoesNotContain("HideBanner", Play.More("ui Canvas back", "wait 0.5"));
         Assert.StartsWith("screen 1 | slot 7 | ammo 7/7 | canvas left", Game.Show());
         Play.More("ui Canvas info");
         Assert.True(guicontrol.infoOn);
@@ -211,6 +215,8 @@ public class JobTests
         Play.More("ui Canvas slow", "tap gun3", "wait 0.6");
         Assert.Contains("screen 3", Game.Show());
         Assert.Contains("time 0.25", Game.Show());
+        Play.More("wait 1", "ui Canvas Home", "wait 0.5");
+        Assert.NotNull(GameObject.Find("Menu(Clone)"));
     }
 
     [Fact]
@@ -220,6 +226,7 @@ public class JobTests
         Assert.Equal(1, swipeMenu.pozicija);
         Assert.Equal(2, swipeXY.pozicija);
         Assert.Equal(Quaternion.AngleAxis(32.73f, Vector3.back).z, GameObject.Find("swipeMenu").transform.localRotation.z, 3);
+        Assert.Equal(Quaternion.AngleAxis(65.46f, Vector3.back).z, GameObject.Find("swipeXY").transform.localRotation.z, 3);
         Play.More("tap swipeXY");
         Assert.Equal("TheGame", GameObject.Find("2(Clone)").transform.parent.name);
     }

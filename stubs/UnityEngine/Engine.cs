@@ -123,7 +123,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in mouseTarget.components.OfType<MonoBehaviour>().ToList()) Call(b, message);
         }
 
-        static void Remove(GameObject go)
+        internal static void Remove(GameObject go)
         {
             foreach (Transform child in go.transform.children.ToList()) Remove(child.gameObject);
             go.destroyed = true;

@@ -31,6 +31,12 @@ namespace UnityEngine
             GameObject go = obj as GameObject;
             if (go != null) Engine.destroying.Add(go);
         }
+
+        public static void DestroyImmediate(Object obj)
+        {
+            GameObject go = obj as GameObject;
+            if (go != null) Engine.Remove(go);
+        }
     }
 
     public sealed class GameObject : Object
