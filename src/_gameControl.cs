@@ -78,7 +78,7 @@ public class _gameControl : MonoBehaviour
         {
             // On the weapon-selection screen, "back" goes to the Canvas so the UI can leave that
             // screen.
-            GameObject.Find("Canvas").gameObject.SendMessage("back");
+            GameObject.Find("Canvas").SendMessage("back");
         }
     }
 
@@ -163,7 +163,7 @@ public class _gameControl : MonoBehaviour
                     if (moreGamesPanel.activeInHierarchy == true)
                     {
                         moreGamesPanel.SetActive(false);
-                        GameObject.Find("Canvas").gameObject.SendMessage("mGamesBooFALSE");
+                        GameObject.Find("Canvas").SendMessage("mGamesBooFALSE");
                         guicontrol.moreGamesActive = false;
                     }
                     else
@@ -226,7 +226,7 @@ public class _gameControl : MonoBehaviour
                     else
                     {
                         moreGamesPanel.SetActive(false);
-                        GameObject.Find("Canvas").gameObject.SendMessage("mGamesBooFALSE");
+                        GameObject.Find("Canvas").SendMessage("mGamesBooFALSE");
                         guicontrol.moreGamesActive = false;
                     }
                 }

@@ -32,7 +32,7 @@ public class gizmo : MonoBehaviour
         sent = true;
         levo = false;
         desno = false;
-        objectB = GameObject.Find("Telo"); ;
+        objectB = GameObject.Find("Telo");
         repet = GetComponent<Animator>();
         TrigerAudio = GameObject.Find("Click").GetComponent<AudioSource>();
     }
@@ -151,7 +151,7 @@ public class gizmo : MonoBehaviour
                 {
                     if (sent)
                     {
-                        objectB.gameObject.SendMessage("RepBackSnd");
+                        objectB.SendMessage("RepBackSnd");
                         sent = false;
                     }
                     // The first pull with ammo chambers a round and takes one from the count,
@@ -194,7 +194,7 @@ public class gizmo : MonoBehaviour
         {
             if (transform.localPosition.x > XlockMax / 5)
             {
-                objectB.gameObject.SendMessage("RepFwdSnd");
+                objectB.SendMessage("RepFwdSnd");
                 sent = true;
 
             }

@@ -74,7 +74,6 @@ public class swipeMenu : MonoBehaviour
 	}
 
 	void test ()
-	{	AudioSource asl = GetComponent<AudioSource>();
-		asl.Play();
+	{	GetComponent<AudioSource>().Play();
 	}
 }

@@ -294,8 +294,7 @@ public class swipeXY : MonoBehaviour
 	}
 
 	void test ()
-	{	AudioSource asl = GetComponent<AudioSource>();
-	}
+	{	}
 	
 	// Display a message indicating which direction was swiped
 	void OnGUI()

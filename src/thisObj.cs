@@ -23,7 +23,7 @@ public class thisObj : MonoBehaviour {
 		GetComponent<SpriteRenderer>().enabled = false;
 		animObj = GetComponent <Animator> ();
 		OnMenuSwitch = GameObject.Find ("ClipAudio").GetComponent<AudioSource> ();
-		TextObjA = (Animator)TextObj.GetComponent ("Animator");
+		TextObjA = TextObj.GetComponent<Animator> ();
 	}
 	
 	// Update is called once per frame

@@ -19,11 +19,9 @@ public class triggerM32 : MonoBehaviour
 		bta = hg_go.GetComponent<Animation>(); 
 		
 		
-		GameObject trigs = GameObject.Find ("trigger");
-		anim = trigs.GetComponent<Animation>();
+		anim = GameObject.Find ("trigger").GetComponent<Animation>();
 		
-		GameObject tt = GameObject.Find ("trigger");
-		aud = tt.GetComponent<AudioSource>();
+		aud = GameObject.Find ("trigger").GetComponent<AudioSource>();
 	}       
 	
 	void Start () 
@@ -50,7 +48,7 @@ public class triggerM32 : MonoBehaviour
 		// Fires only when rotateAngle.opened and Control.kocnicaOn are both false and a grenade is
 		// left; otherwise only the locked click plays.
 		if (rotateAngle.opened == false && Control.kocnicaOn == false && M32_bullets.Bullets >= 1)
-		{	(transform.parent.transform.Find( "eff_pucaj") as Transform).GetComponent<ParticleSystem>().Play();
+		{	transform.parent.Find( "eff_pucaj").GetComponent<ParticleSystem>().Play();
 			aud.PlayOneShot(Launch);						
 			vulcan_cyl.pozicija ++;
 			if (M32_bullets.Bullets >= 1)

@@ -46,7 +46,6 @@ namespace UnityEngine
         internal bool destroyed;
         public bool activeSelf { get; private set; }
         public Transform transform { get { return (Transform)components[0]; } }
-        public GameObject gameObject { get { return this; } }
 
         public GameObject(string name)
         {
@@ -96,11 +95,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-
-        public Component GetComponent(string type)
-        {
-            return components.FirstOrDefault(c => c.GetType().Name == type);
-        }
 
         public void SendMessage(string methodName) { Send(methodName, null, false); }
 
