@@ -57,7 +57,7 @@ public class tommyLock : MonoBehaviour
 		{ 	if (currentSwipe.y  > 0 && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f) 
 			{				
 				// Leaving locked also needs Control_Rifle.kocnicaOn to be true.
-				if (Control_Rifle.kocnicaOn ==true && down == true && Control_Rifle.kocnicaOn == true && locked && down == true) 
+				if (Control_Rifle.kocnicaOn == true && locked && down == true) 
 				{	if (!invert)
 					{	GameObject.Find("kocnica").GetComponent<Animator>().speed = 1.9f;
 						GameObject.Find("kocnica").GetComponent<Animator>().Play("locked_semi");
@@ -82,7 +82,6 @@ public class tommyLock : MonoBehaviour
 						semi = false;
 						auto = true;
 						// rafalBo turns true only on entering auto; entering semi clears it.
-						Control_Rifle.rafalBo = true;
 						Control_Rifle.rafalBo = true;
 						zvuk.PlayOneShot(on);
 						Debug.Log("semi_auto");
@@ -153,7 +152,6 @@ public class tommyLock : MonoBehaviour
 						GameObject.Find("kocnica").GetComponent<Animator>().Play("semi_auto");
 						 semi= false;
 						auto = true;
-						Control_Rifle.rafalBo = true;
 						Control_Rifle.rafalBo = true;
 						zvuk.PlayOneShot(on);
 						Debug.Log ("semi_auto");
