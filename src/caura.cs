@@ -8,7 +8,7 @@ using System.Collections;
 public class caura : MonoBehaviour
 {
 
-    bool yes;
+    bool stuckShell;
     public int randomNum = 3;
     Animator animacija;
     AudioSource Shell, Shell1, Shell2, Shell3;
@@ -51,7 +51,7 @@ public class caura : MonoBehaviour
 		} else {
 			animacija.Play ("Stuck");
 			// A stuck shell stays until Control.stuck clears, and then Update destroys it.
-			yes = true;
+			stuckShell = true;
 		}
 	}
     
@@ -72,8 +72,8 @@ public class caura : MonoBehaviour
     }
     // Update is called once per frame
     void Update () {
-		if (Control.stuck == false && yes) {
-			yes = false;
+		if (Control.stuck == false && stuckShell) {
+			stuckShell = false;
 			Destroy (gameObject);
 		
 		}

@@ -502,8 +502,8 @@ public class guicontrol : MonoBehaviour {
 
 				// The rotating menu object is recreated under TheGame each time screen 1 is
 				// reached by going back.
-				GameObject obj3 = Instantiate (Resources.Load ("MeniRotate")) as GameObject;
-				obj3.transform.parent = TheGame.transform;
+				GameObject meniRotate = Instantiate (Resources.Load ("MeniRotate")) as GameObject;
+				meniRotate.transform.parent = TheGame.transform;
 
 
 

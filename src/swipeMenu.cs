@@ -18,7 +18,7 @@ public class swipeMenu : MonoBehaviour
 	
 	float circle ;
 	public static float rotateFloat;
-	int test1;
+	int lastPozicija;
 	
 	void OnEnable()
 	{ zvuk = GetComponent<AudioSource>();}
@@ -27,7 +27,7 @@ public class swipeMenu : MonoBehaviour
 	void Start ()
 	{	rotateFloat = 0.3f;
 		pozicija = 0;
-		test1 = pozicija;
+		lastPozicija = pozicija;
 		}
 	
 	void OnMouseDown()
@@ -58,9 +58,9 @@ public class swipeMenu : MonoBehaviour
 	
 	
 	void Update()
-	{ 	if (test1 != pozicija)
-		{	test1 = pozicija;
-			test();
+	{ 	if (lastPozicija != pozicija)
+		{	lastPozicija = pozicija;
+			switchSound();
 		}
 		
 		if (circle > 360) 
@@ -69,11 +69,11 @@ public class swipeMenu : MonoBehaviour
 		// Each step is 32.73 degrees, so 11 steps ≈ 360. Slerp covers 30% of the remaining turn
 		// each frame.
 		circle = 32.73f*pozicija;
-		Quaternion testQ = Quaternion.AngleAxis(circle, Vector3.back );
-		this.transform.localRotation = Quaternion.Slerp(transform.localRotation,testQ , rotateFloat);
+		Quaternion rot = Quaternion.AngleAxis(circle, Vector3.back );
+		this.transform.localRotation = Quaternion.Slerp(transform.localRotation,rot , rotateFloat);
 	}
 
-	void test ()
+	void switchSound ()
 	{	GetComponent<AudioSource>().Play();
 	}
 }

@@ -16,7 +16,7 @@ public class swipeX: MonoBehaviour
 	public static int pozicija, pozicija5;
 	float circle ;
 	public static float rotateFloat;
-	int test1;
+	int lastPozicija;
 	
 	AudioSource  zvuk;
 	public AudioClip choose;
@@ -61,7 +61,7 @@ public class swipeX: MonoBehaviour
 		
 		else {pozicija = 5;}	
 
-		test1 = pozicija;
+		lastPozicija = pozicija;
 		if(pozicija == 0)
 			{	pozicija = 11;}
 		Debug.Log ("pozicija je "+ pozicija);
@@ -79,16 +79,16 @@ public class swipeX: MonoBehaviour
 				{	pozicija = 1;}
 			
 			
-			if (test1 != pozicija)
-		{	test1 = pozicija;
+			if (lastPozicija != pozicija)
+		{	lastPozicija = pozicija;
 		}
 		swipex();
 		if (circle > 360) 
 		{circle = 0;}
 			
 		circle = 32.73f*pozicija;
-		Quaternion testQ = Quaternion.AngleAxis(circle, Vector3.back );
-		this.transform.localRotation = Quaternion.Slerp(transform.localRotation,testQ , rotateFloat);
+		Quaternion rot = Quaternion.AngleAxis(circle, Vector3.back );
+		this.transform.localRotation = Quaternion.Slerp(transform.localRotation,rot , rotateFloat);
 	}
 
     void swipex ()
@@ -163,11 +163,11 @@ public class swipeXY : MonoBehaviour
 	const float mMinSwipeDist = 10.0f;  // Minimum distance for a swipe
 	const float mMinVelocity = 100.0f;  // Minimum velocity for a swipe
    
-	bool yes;
+	bool pressed;
 	public static int pozicija, pozicija5;
 	float circle ;
 	public static float rotateFloat;
-	int test1;
+	int lastPozicija;
 	
 	AudioSource  zvuk;
 	public AudioClip on;
@@ -188,10 +188,10 @@ public class swipeXY : MonoBehaviour
 
 
    void OnMoseDown()
-	{	yes = true;}
+	{	pressed = true;}
 	
 	void OnMouseUp()
-	{	yes = false;}
+	{	pressed = false;}
 		
 
    void Start()
@@ -202,9 +202,9 @@ public class swipeXY : MonoBehaviour
 		pozicija =  1;
 		
 		
-		test1 = pozicija;
+		lastPozicija = pozicija;
 		Debug.Log (pozicija);
-		yes = false;
+		pressed = false;
 	} 
 	
    void  Update()
@@ -281,19 +281,19 @@ public class swipeXY : MonoBehaviour
 				}
 			}
 		}
-			if (test1 != pozicija)
-		{	test1 = pozicija;
-			test();
+			if (lastPozicija != pozicija)
+		{	lastPozicija = pozicija;
+			switchSound();
 		}
 		if (circle > 360) 
 		{circle = 0;}
 			
 		circle = 32.73f*pozicija;
-		Quaternion testQ = Quaternion.AngleAxis(circle, Vector3.back );
-		this.transform.localRotation = Quaternion.Slerp(transform.localRotation,testQ , rotateFloat);
+		Quaternion rot = Quaternion.AngleAxis(circle, Vector3.back );
+		this.transform.localRotation = Quaternion.Slerp(transform.localRotation,rot , rotateFloat);
 	}
 
-	void test ()
+	void switchSound ()
 	{	}
 	
 	// Display a message indicating which direction was swiped

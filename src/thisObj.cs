@@ -12,7 +12,7 @@ public class thisObj : MonoBehaviour {
 	string message;
 	public int NumObj;
 	GameObject nameObj;
-	int test1;
+	int lastGunNum;
 	public GameObject TextObj;
 	Animator animObj;
 	Animator TextObjA;
@@ -35,8 +35,8 @@ public class thisObj : MonoBehaviour {
 			TextObjA.Play ("txtiddle");
 			TextObj.SetActive(false);
 		}
-		// test1 starts at 0, so the animations run on the first frame unless gunNum is 0.
-		if (_gameControl.gunNum != test1) {
+		// lastGunNum starts at 0, so the animations run on the first frame unless gunNum is 0.
+		if (_gameControl.gunNum != lastGunNum) {
 			thisObjStart();
 		}
 	}
@@ -44,7 +44,7 @@ public class thisObj : MonoBehaviour {
 
 	void thisObjStart() {
 		
-		test1 = _gameControl.gunNum;
+		lastGunNum = _gameControl.gunNum;
 		if (_gameControl.gunNum == NumObj) {
 
 				GetComponent<SpriteRenderer>().enabled = true;

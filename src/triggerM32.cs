@@ -10,13 +10,13 @@ public class triggerM32 : MonoBehaviour
 	public AudioClip Locked ;
 	Animation anim;
 	AudioSource  aud ;
-	GameObject hg_go;
-	Animation bta ;
+	GameObject telo;
+	Animation teloAnim ;
 	
 	void OnEnable()
 	{
-		hg_go = GameObject.Find("Telo");
-		bta = hg_go.GetComponent<Animation>(); 
+		telo = GameObject.Find("Telo");
+		teloAnim = telo.GetComponent<Animation>(); 
 		
 		
 		anim = GameObject.Find ("trigger").GetComponent<Animation>();
@@ -54,9 +54,9 @@ public class triggerM32 : MonoBehaviour
 			if (M32_bullets.Bullets >= 1)
 				{ M32_bullets.Bullets --;}
 			StartCoroutine("Wait");			
-			bta["shake"].normalizedTime = 0f; 
-			bta["shake"].speed = 0.7f; 
-			bta.Play("shake");}
+			teloAnim["shake"].normalizedTime = 0f; 
+			teloAnim["shake"].speed = 0.7f; 
+			teloAnim.Play("shake");}
 		
 		else 
 			{	aud.PlayOneShot(Locked) ; }

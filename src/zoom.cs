@@ -41,9 +41,9 @@ public class zoom : MonoBehaviour
 		{Debug.Log ("4:3");
 		GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 7;}
 		
-				// test runs before Z0 is set, so zoomed out always shows Z0 even when test picks
-				// Z1.
-				test ();
+				// syncMirror runs before Z0 is set, so zoomed out always shows Z0 even when syncMirror
+				// picks Z1.
+				syncMirror ();
 				GetComponentInChildren<UnityEngine.UI.Image>().sprite = Z0;
 				// The selected weapon instance must be named pozicija followed by (Clone); if Find
 				// returns null, this line throws.
@@ -102,7 +102,7 @@ public class zoom : MonoBehaviour
 				
 				
 				zoomed = true;
-				test ();
+				syncMirror ();
 				break;		
 		}
 	}
@@ -110,7 +110,7 @@ public class zoom : MonoBehaviour
 	/// <summary>
 	/// The net effect is that Mirror is enabled exactly when guicontrol.camOn is true.
 	/// </summary>
-	void test ()
+	void syncMirror ()
 	{	GameObject.Find("Main Camera").GetComponent<Mirror>().enabled = true;
 		if (guicontrol.camOn == false)
 		{GameObject.Find("Main Camera").GetComponent<Mirror>().enabled = false;
