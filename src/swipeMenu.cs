@@ -74,6 +74,6 @@ public class swipeMenu : MonoBehaviour
 	}
 
 	void switchSound ()
-	{	GetComponent<AudioSource>().Play();
+	{	zvuk.Play();
 	}
 }
